@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Fills the game-over screen once, when it starts.
+/// </summary>
+public class GameOver : MonoBehaviour {
+	public GUIText _score;
+	public GUIText _maxScore;
+	public GUIText _ninjaHit;
+	public GUIText _goodPeopleHit;
+	int _value;
+	// Use this for initialization
+	void Start () {
+		_score.text = Scoring.instance._totalScore.ToString ();
+// The best score is kept in PlayerPrefs under "score". It is overwritten only by a strictly higher
+// total, so a tie leaves it as is.
+if(PlayerPrefs.GetInt("score") < (_value = (int)Scoring.instance._totalScore))
+		{
+			PlayerPrefs.SetInt("score",_value);
+		}
+		_maxScore.text = PlayerPrefs.GetInt ("score").ToString ();
+		_ninjaHit.text = Scoring.instance._totalNoofAIKilled.ToString();
+		_goodPeopleHit.text = Scoring.instance._totalNoOfGoodPersonKilled.ToString ();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+}
