@@ -435,11 +435,10 @@ public class MainScreenGUIItemsManager : GUIItemsManager
                 case eEXTERNAL_REQ_TYPE.InAppConsumable:
                     switch (requestedID)
                     {
-                        case "1": PowerUp.instance.IncresePowerUp();
+                        case "2": PowerUp.instance.IncresePowerUp();
                             break;
-                        case "2": Scoring.instance.increseShuriken();
+                        case "3": Scoring.instance.increseShuriken();
                             break;
-                        case "3":break;
                     }
                     break;
 

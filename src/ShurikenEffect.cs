@@ -32,7 +32,6 @@ public class ShurikenEffect : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		 time=TimeManagement.instance.timeInPlayingMode;
 	
 		// Spin is applied only while physics drives the body. Once a tree hit makes it kinematic,
 		// it stops spinning.
@@ -40,8 +39,9 @@ public class ShurikenEffect : MonoBehaviour {
 			_transform.rigidbody.AddTorque(Vector3.up*10000);
 				}
 		
-		// A distance of more than one unit from _parent is treated as being in flight.
-		if(Vector3.Distance(_transform.position,_parent.position)>1)
+		// The clock restarts while the star is within a unit of _parent, so it runs from when the
+		// star leaves the holder.
+		if(Vector3.Distance(_transform.position,_parent.position)<=1)
 		        {
 		time=TimeManagement.instance.timeInPlayingMode;
 		        }
