@@ -22,6 +22,7 @@ public static class DevicePlatform
 				return "true";
 			case "InAppConsumable":
 			case "InAppNonConsumable":
+				Console.WriteLine("store: item " + requestedID + " answered " + (answerPaid ? "paid" : "unpaid"));
 				return answerPaid ? "true" : "false";
 			case "ApplicationQuit":
 				UnityEngine.Application.Quit();
