@@ -230,7 +230,6 @@ public static class Scene {
 		}
 		a.SendMessage("OnCollisionEnter", new Collision(b.GetComponent<Collider>()));
 		b.SendMessage("OnCollisionEnter", new Collision(a.GetComponent<Collider>()));
-		Engine.Frame(1f / 60);
 		return true;
 	}
 
