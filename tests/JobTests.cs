@@ -80,9 +80,10 @@ public class JobTests : GameTest {
 		Assert.Equal(-3.5f, Find("Enemy1").transform.position.x, 3);
 		Assert.Equal(0.5f, Find("Enemy3").transform.position.y, 3);
 		GameObject.FindWithTag("AIGROUP").GetComponent<DestroyAISelf>().goToOneDestination = true;
-		float x = Find("Enemy2").transform.position.x;
+		float x2 = Find("Enemy2").transform.position.x, x3 = Find("Enemy3").transform.position.x;
 		Scene.Run(1);
-		Assert.Equal(3, Math.Abs(Find("Enemy2").transform.position.x - x), 1);
+		Assert.Equal(3, Math.Abs(Find("Enemy2").transform.position.x - x2), 1);
+		Assert.Equal(3, Math.Abs(Find("Enemy3").transform.position.x - x3), 1);
 	}
 
 	[Fact]

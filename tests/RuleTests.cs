@@ -119,7 +119,7 @@ public class RuleTests : GameTest {
 		float before = TimeManagement.instance.timeInPlayingMode;
 		Scene.Swipe(400, 150, 420, 250);
 		Assert.True(star.GetComponent<Collider>().enabled);
-		while(star.GetComponent<Collider>().enabled && TimeManagement.instance.timeInPlayingMode - before < 3){
+		for(int i = 0; i < 180 && star.GetComponent<Collider>().enabled; i++){
 			Engine.Frame();
 		}
 		Assert.InRange(TimeManagement.instance.timeInPlayingMode - before, 2, 2.2f);
@@ -471,12 +471,13 @@ public class RuleTests : GameTest {
 		Assert.Null(Find("Paused Effects"));
 		Assert.Equal(clock, TimeManagement.instance.timeInPlayingMode);
 		Assert.Equal(1, moving.transform.localScale.x, 3);
-		float lowest = 360, highest = 0;
+		float lowest = 360, highest = 0, z = moving.transform.eulerAngles.z;
 		for(int i = 0; i < 600; i++){
 			Engine.Frame();
 			lowest = Math.Min(lowest, moving.transform.eulerAngles.x);
 			highest = Math.Max(highest, moving.transform.eulerAngles.x);
 		}
+		Assert.Equal((z + 1200) % 360, moving.transform.eulerAngles.z, 1);
 		Assert.InRange(lowest, 9, 11);
 		Assert.InRange(highest, 49, 51);
 		Assert.True(moving.transform.position.y > 100);
