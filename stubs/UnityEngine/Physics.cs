@@ -53,7 +53,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+		internal static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
 		public static void IgnoreLayerCollision(int layer1, int layer2) { ignoredLayers.Add((Math.Min(layer1, layer2), Math.Max(layer1, layer2))); }
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
