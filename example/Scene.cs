@@ -189,8 +189,9 @@ public static class Scene {
 	}
 
 	public static void Run (float seconds) {
-		for(int i = 0; i < Mathf.CeilToInt(seconds * 60 - 0.001f); i++){
-			Engine.Frame(1f / 60);
+		int frames = Mathf.CeilToInt(seconds * 60 - 0.001f);
+		for(int i = 0; i < frames; i++){
+			Engine.Frame();
 		}
 	}
 
@@ -213,13 +214,13 @@ public static class Scene {
 	public static void Swipe (float x1, float y1, float x2, float y2) {
 		Input.mousePosition = new Vector3(x1, y1, 0);
 		Input.mouseHeld = true;
-		Engine.Frame(1f / 60);
+		Engine.Frame();
 		for(int i = 1; i <= 5; i++){
 			Input.mousePosition = new Vector3(x1 + (x2 - x1) * i / 5, y1 + (y2 - y1) * i / 5, 0);
-			Engine.Frame(1f / 60);
+			Engine.Frame();
 		}
 		Input.mouseHeld = false;
-		Engine.Frame(1f / 60);
+		Engine.Frame();
 	}
 
 	// The contact that the physics would report to both; false when either is missing.
@@ -235,9 +236,9 @@ public static class Scene {
 
 	public static void Key (KeyCode key) {
 		Input.keysHeld.Add(key);
-		Engine.Frame(1f / 60);
+		Engine.Frame();
 		Input.keysHeld.Remove(key);
-		Engine.Frame(1f / 60);
+		Engine.Frame();
 	}
 
 	public static string Status () {
