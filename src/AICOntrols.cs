@@ -108,7 +108,7 @@ public class AICOntrols : MonoBehaviour {
 				time=TimeManagement.instance.timeInPlayingMode;
 			}
 		}
-		if(_AiType==AI.SECOND){
+		if(_AiType==AI.SECOND && Scoring.instance.pause==false){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval && _AiWork==AISelected.STOP){
 				_AiWork= AISelected.MOVE;
 				forRandomValueComeDown();
@@ -126,7 +126,7 @@ public class AICOntrols : MonoBehaviour {
 				time=TimeManagement.instance.timeInPlayingMode;
 			}
 		}
-		if(_AiType==AI.THIRD){
+		if(_AiType==AI.THIRD && Scoring.instance.pause==false){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval && _AiWork==AISelected.STOP){
 				_AiWork= AISelected.MOVE;
 				AiUpAndDown();
@@ -142,7 +142,7 @@ public class AICOntrols : MonoBehaviour {
 				time=TimeManagement.instance.timeInPlayingMode;
 			}
 		}
-		if(_AiType==AI.FOURTH_First){
+		if(_AiType==AI.FOURTH_First && Scoring.instance.pause==false){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval && _AiWork==AISelected.STOP){
 				_AiWork= AISelected.MOVE;
 				AiLeftRightFourthType();
@@ -164,7 +164,7 @@ public class AICOntrols : MonoBehaviour {
 			
 		}
 
-		if(_AiType==AI.FOURTH_Second){
+		if(_AiType==AI.FOURTH_Second && Scoring.instance.pause==false){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval && _AiWork==AISelected.STOP){
 				_AiWork= AISelected.MOVE;
 				AiComeToPlayerOrNotInFourthType();
@@ -181,7 +181,7 @@ public class AICOntrols : MonoBehaviour {
 				_AiType=AI.FOURTH_First;
 			}
 		}
-		if(_AiType==AI.FIVE_First){
+		if(_AiType==AI.FIVE_First && Scoring.instance.pause==false){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval && _AiWork==AISelected.STOP){
 				_AiWork= AISelected.MOVE;
 				AiLeftRightFourthType();
@@ -203,7 +203,7 @@ public class AICOntrols : MonoBehaviour {
 			
 		}
 		
-		if(_AiType==AI.FIVE_Second){
+		if(_AiType==AI.FIVE_Second && Scoring.instance.pause==false){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval && _AiWork==AISelected.STOP){
 				_AiWork= AISelected.MOVE;
 				AiComeToPlayerOrNotInFourthType();
@@ -239,15 +239,15 @@ public class AICOntrols : MonoBehaviour {
 
 
 		// These checks run after the state logic, so once the group is leaving they take over
-		// _AiType every frame and slide _aiTranslate sideways at 3 units per second.
-		if(aiGO==0 &&des.goToOneDestination){
+		// _AiType every frame of play and slide _aiTranslate sideways at 3 units per second.
+		if(aiGO==0 &&des.goToOneDestination && Scoring.instance.pause==false){
 			_AiType=AI.FIVE_Third;
 			print ("hi");
 			_aiTranslate.Translate(3f*Time.deltaTime,0f,0f);
 		
 			
 		}
-		else if(aiGO==1 && des.goToOneDestination){
+		else if(aiGO==1 && des.goToOneDestination && Scoring.instance.pause==false){
 			_AiType=AI.NONE;
 			_aiTranslate.Translate(-3f*Time.deltaTime,0f,0f);
 		}

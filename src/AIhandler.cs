@@ -35,7 +35,7 @@ public class AIhandler : MonoBehaviour {
 		if(pattern==AI.EASY){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval){
 				// Each index range has to fit its array: easy needs 10 entries, medium 6, hard 12
-				// and super hard 12. Super hard starts at 1, so element 0 is never chosen.
+				// and super hard 12.
 				int _randomEasy= Random.Range(0,10);
 				CreatePattern(_easyPattern[_randomEasy]);
 				time=TimeManagement.instance.timeInPlayingMode;
@@ -57,7 +57,7 @@ public class AIhandler : MonoBehaviour {
 		}else if(pattern==AI.SUPERHARD){
 			
 				if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval){
-				int _randomEasy= Random.Range(1,12);
+				int _randomEasy= Random.Range(0,12);
 				CreatePattern(_superHardPattern[_randomEasy]);
 				time=TimeManagement.instance.timeInPlayingMode;
 			}

@@ -14,8 +14,8 @@ public class GUIHandler : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		GUI.Button(new Rect(600,450,100,100),"Pause");
-		// Set on every OnGUI call whether or not the button is pressed, so pause stays true.
-		pause=true;
+		if(GUI.Button(new Rect(600,450,100,100),"Pause")){
+			pause=true;
+		}
 	}
 }

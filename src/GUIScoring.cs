@@ -306,8 +306,6 @@ public class GUIScoring : MonoBehaviour
 								
 								break;
 				
-						// Sixty is the exception: it shows six blue segments together with all six
-						// yellow ones.
 						case 60:
 								texture1.enabled = false;
 								texture2.enabled = false;
@@ -321,12 +319,12 @@ public class GUIScoring : MonoBehaviour
 								texture10.enabled = false;
 								blue3.enabled = false;
 								blue4.enabled = false;
-								blue5.enabled = true;
-								blue6.enabled = true;
-								blue7.enabled = true;
-								blue8.enabled = true;
-								blue9.enabled = true;
-								blue10.enabled = true;
+								blue5.enabled = false;
+								blue6.enabled = false;
+								blue7.enabled = false;
+								blue8.enabled = false;
+								blue9.enabled = false;
+								blue10.enabled = false;
 				
 								yellow5.enabled = true;
 								yellow6.enabled = true;

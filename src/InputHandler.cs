@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Reads the touch from mouse button 0: began is pressed this frame, ended is released this frame,
-/// stationary is held and moving is held and moved since the last frame.
+/// stationary is held and not moved since the last frame, moving is held and moved.
 /// </summary>
 public class InputHandler : MonoBehaviour {
 
@@ -21,7 +21,7 @@ public class InputHandler : MonoBehaviour {
 	}
 
 	public bool isTouchStationary () {
-		return Input.GetMouseButton(0);
+		return Input.GetMouseButton(0) && !isTouchMoving();
 	}
 
 	public bool isTouchEnded () {

@@ -85,7 +85,7 @@ public class LeftRightAndSwipe2 : MonoBehaviour {
 		}
 		// The throw can fire mid-swipe once the distance passes FlickDistance. Setting flick to
 		// OFF afterwards limits each swipe to one star.
-		if(InputHandler.instance.isTouchMoving()&&InputHandler.instance.isTouchStationary()){
+		if(InputHandler.instance.isTouchMoving()||InputHandler.instance.isTouchStationary()){
 			
 			endTouchPosition=rayPosition;
 			savePostXPosition=surfaceHit.point.x;
@@ -105,6 +105,7 @@ public class LeftRightAndSwipe2 : MonoBehaviour {
 		}
 		if(InputHandler.instance.isTouchEnded()){
 			
+			endTouchPosition=rayPosition;
 			savePostXPosition=surfaceHit.point.x;
 			savePostZPosition=surfaceHit.point.z;
 			saveDistance=Mathf.Sqrt((savePostXPosition-savePreXPosition)*(savePostXPosition-savePreXPosition)

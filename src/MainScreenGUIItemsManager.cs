@@ -170,7 +170,6 @@ public class MainScreenGUIItemsManager : GUIItemsManager
 
             if (item.name == "RESUME")
             {
-                Instantiate(_shurikenforResume, Vector3.zero, Quaternion.identity);
                 resume();
             }
             if (item.name == "RETRY")

@@ -21,9 +21,10 @@ public class PointShow : MonoBehaviour {
 		// Instantiated copies are named "Shuriken(Clone)". One must exist when this spawns, or
 		// GetComponent fails.
 		_shuriken=GameObject.Find("Shuriken(Clone)").GetComponent<RotateShuriken>();
-		// The screen position is taken once, so the label does not follow the figure.
+		// The screen position is taken once, so the label does not follow the figure. Screen y
+		// counts from the bottom and GUI y from the top.
 		screenPos2 = Camera.main.camera.WorldToScreenPoint(_shuriken._aiPosition);
-		targY=screenPos2.y;
+		targY=Screen.height-screenPos2.y;
 	}
 	public enum scoring{
 		POSITIVE,

@@ -21,9 +21,10 @@ public class RotateObsticals : MonoBehaviour {
 		// 20 degrees per second; flipping sign reverses direction.
 		transform.Rotate ( 10 * sign * Time.deltaTime,0, 0);
 
-		// eulerAngles.x is returned in 0 to 360, so limits below 0 or above 360 are never matched
-		// the same way near the wrap.
-		if(transform.eulerAngles.x<newXLeft || transform.eulerAngles.x>newXRight)
+		// eulerAngles.x is returned in 0 to 360, so it is read as the turn from the start angle,
+		// which keeps limits below 0 or above 360 in reach.
+		float angle = x + Mathf.DeltaAngle(x, transform.eulerAngles.x);
+		if(angle<newXLeft || angle>newXRight)
 		{
 			sign = -sign;
 		}

@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class RotateShuriken : MonoBehaviour {
 	private float time;
+	private bool hit;
 	public Transform particle, _AiBroken1, _AiBroken2, _AiBroken3, _AiBroken4, _goodAi1, _goodAi2;
 	public float _timeInterval = 2.0f;
 	public GameObject _woodSound, _aiDieSound, _particleForBomb, scoreEffect;
@@ -58,6 +59,7 @@ public class RotateShuriken : MonoBehaviour {
 			Instantiate( scoreEffect, Vector3.zero, Quaternion.identity );
 			Scoring.instance._totalScore += 100.0f;
 			Health.instance._aiHit += 1;
+			hit = true;
 
 		}else if( other.collider.name == "AI 1"){
 			_aiPosition = transform.position;
@@ -66,8 +68,15 @@ public class RotateShuriken : MonoBehaviour {
 			// Removes the parent as well, so a hit collider named "AI 1" must have a parent or
 			// this line throws before the score is added.
 			Destroy( other.transform.parent.gameObject );
+			Instantiate( _AiBroken1, other.collider.transform.position, Quaternion.Euler(new Vector3(0,-180,0)) );
+			Instantiate( _aiDieSound, Vector3.zero, Quaternion.identity );
+			Instantiate( scoreEffect, other.transform.position, Quaternion.identity );
+			Instantiate( _extraEffect1, other.transform.position, Quaternion.identity);
 			Scoring.instance._totalScore += 100.0f;
+			Scoring.instance._noofShurikenAtThatTime += 1;
+			Scoring.instance._noOfsrikenAtStartgame += 1;
 			Health.instance._aiHit += 1;
+			hit = true;
 		}else if( other.collider.name == "AI 2"){
 			_aiPosition = transform.position;
 			Destroy( other.gameObject );
@@ -78,11 +87,12 @@ public class RotateShuriken : MonoBehaviour {
 			Instantiate( scoreEffect, other.transform.position, Quaternion.identity );
 			Instantiate( _extraEffect1, other.transform.position, Quaternion.identity);
 			Scoring.instance._totalScore += 100.0f;
-			// Every "AI 2", "AI 3" and "AI 4" hit returns one star, raising both the current count
-			// and the start count.
+			// Every "AI 1" to "AI 4" hit returns one star, raising both the current count and the
+			// start count.
 			Scoring.instance._noofShurikenAtThatTime += 1;
 			Scoring.instance._noOfsrikenAtStartgame += 1;
 			Health.instance._aiHit += 1;
+			hit = true;
 		}else if( other.collider.name == "AI 3"){
 			_aiPosition = transform.position;
 			Destroy( other.gameObject );
@@ -96,6 +106,7 @@ public class RotateShuriken : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime += 1;
 			Scoring.instance._noOfsrikenAtStartgame += 1;
 			Health.instance._aiHit += 1;
+			hit = true;
 		}else if( other.collider.name == "AI 4"){
 			_aiPosition = transform.position;
 			Destroy( other.gameObject );
@@ -110,6 +121,7 @@ public class RotateShuriken : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime ++;
 			Scoring.instance._noOfsrikenAtStartgame ++;
 			Health.instance._aiHit ++;
+			hit = true;
 
 			// The power-up tally persists across sessions; a missing key reads as 0, so the first
 			// grant stores 1.
@@ -174,11 +186,13 @@ public class RotateShuriken : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Handles enemies still touching the star after the first contact frame; because both objects
-	/// are destroyed, each branch runs at most once per pair, but a hit here can follow one already
-	/// counted in OnCollisionEnter during the same frame.
+	/// Handles enemies still touching the star after the first contact frame; a star that has
+	/// already counted a kill, here or in OnCollisionEnter, counts no other before it is destroyed.
 	/// </summary>
 	void OnCollisionStay( Collision other ){
+		if( hit ){
+			return;
+		}
 		if( other.collider.name == "AI 1"){
 			_aiPosition = transform.position;
 			Destroy( other.gameObject );
@@ -191,6 +205,7 @@ public class RotateShuriken : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime += 1;
 			Scoring.instance._noOfsrikenAtStartgame += 1;
 			Health.instance._aiHit += 1;
+			hit = true;
 			print("Stay");
 		}else if( other.collider.name == "AI 2"){
 			_aiPosition = transform.position;
@@ -204,6 +219,7 @@ public class RotateShuriken : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime += 1;
 			Scoring.instance._noOfsrikenAtStartgame += 1;
 			Health.instance._aiHit += 1;
+			hit = true;
 			print("Stay");
 		}else if( other.collider.name == "AI 3"){
 			_aiPosition = transform.position;
@@ -217,6 +233,7 @@ public class RotateShuriken : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime += 1;
 			Scoring.instance._noOfsrikenAtStartgame += 1;
 			Health.instance._aiHit += 1;
+			hit = true;
 			print("Stay");
 		}else if( other.collider.name == "AI 4"){
 			_aiPosition = transform.position;
@@ -231,6 +248,7 @@ public class RotateShuriken : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime ++;
 			Scoring.instance._noOfsrikenAtStartgame ++;
 			Health.instance._aiHit ++;
+			hit = true;
 
 			PlayerPrefs.SetInt("PowerUpCount",PlayerPrefs.GetInt("PowerUpCount")+1);
 			Instantiate( _powerUpEffect, other.transform.position, Quaternion.identity);
@@ -244,6 +262,9 @@ public class RotateShuriken : MonoBehaviour {
 	/// callbacks is still counted.
 	/// </summary>
 	void OnCollisionExit( Collision other ){
+		if( hit ){
+			return;
+		}
 		
 		if( other.collider.name == "AI 1"){
 			_aiPosition = transform.position;

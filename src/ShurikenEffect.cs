@@ -9,6 +9,7 @@ public class ShurikenEffect : MonoBehaviour {
 
 
 	float time;
+	Collider hit;
 	public Transform particle;
 	public  Transform _AiBroken1,_AiBroken2,_AiBroken3,_AiBroken4;
 	public Transform _goodAi1,_goodAi2;
@@ -94,6 +95,7 @@ public class ShurikenEffect : MonoBehaviour {
 			Scoring.instance._totalScore+=100;
 			_transform.position=_parent.position;
 			Scoring.instance._totalNoofAIKilled+=1;
+			hit=other.collider;
 
 			
 		
@@ -115,6 +117,7 @@ public class ShurikenEffect : MonoBehaviour {
 			Scoring.instance._noofShurikenAtThatTime++;
 			Scoring.instance._noOfsrikenAtStartgame++;
 			Scoring.instance._totalNoofAIKilled+=1;
+			hit=other.collider;
 		}
 		else if(other.collider.name =="AI 2")
 				{
@@ -132,6 +135,7 @@ public class ShurikenEffect : MonoBehaviour {
 			// Only "AI 2" raises Health._aiHit.
 			Health.instance._aiHit++;
 			Scoring.instance._totalNoofAIKilled+=1;
+			hit=other.collider;
 		}
 		else if(other.collider.name =="AI 3")
 				{
@@ -148,6 +152,7 @@ public class ShurikenEffect : MonoBehaviour {
 					Scoring.instance._noofShurikenAtThatTime++;
 					Scoring.instance._noOfsrikenAtStartgame++;
 		   Scoring.instance._totalNoofAIKilled+=1;
+			hit=other.collider;
 
 		}
 		else if(other.collider.name =="AI 4")
@@ -165,6 +170,7 @@ public class ShurikenEffect : MonoBehaviour {
 					Scoring.instance._noofShurikenAtThatTime++;
 					Scoring.instance._noOfsrikenAtStartgame++;
 					   Scoring.instance._totalNoofAIKilled++;
+			hit=other.collider;
 			// "AI 4" stores the power-up count in PlayerPrefs, so it carries over between
 			// sessions. A missing key reads as 0, so the first such kill stores 1.
 			PlayerPrefs.SetInt("PowerUpCount",PlayerPrefs.GetInt("PowerUpCount")+1);
@@ -198,6 +204,7 @@ public class ShurikenEffect : MonoBehaviour {
 			Instantiate(_extraEffect1,other.transform.position,Quaternion.identity);
 			Scoring.instance._totalScore-=300;
 			Scoring.instance._totalNoOfGoodPersonKilled+=1;
+			hit=other.collider;
 
 		}
 
@@ -212,6 +219,7 @@ public class ShurikenEffect : MonoBehaviour {
 			Instantiate(_extraEffect1,other.transform.position,Quaternion.identity);
 			Scoring.instance._totalScore-=300;
 			Scoring.instance._totalNoOfGoodPersonKilled+=1;
+			hit=other.collider;
 
 		}else{
 
@@ -225,10 +233,13 @@ public class ShurikenEffect : MonoBehaviour {
 
 
 	/// <summary>
-	/// Repeats the same branching when a contact ends, so every rule above is applied again on
-	/// exit. A change to one handler needs the same change in the other.
+	/// Repeats the same branching when a contact ends, but for a figure whose hit OnCollisionEnter
+	/// has already counted. A change to one handler needs the same change in the other.
 	/// </summary>
 	void OnCollisionExit(Collision other) {
+		if(other.collider==hit){
+			return;
+		}
 		_child.SetActive(false);
 		if(other.collider.tag=="tree")
 				{

@@ -93,7 +93,7 @@ public class SwipeControls : MonoBehaviour {
 				savePreXPosition = st.point.x;
 				savePreZPosition = st.point.z;
 			}
-			if(InputHandler.instance.isTouchMoving() && InputHandler.instance.isTouchStationary())
+			if(InputHandler.instance.isTouchMoving() || InputHandler.instance.isTouchStationary())
 			{
 				endTouchPosition = rayPosition;
 				savePostXPosition = hit.point.x;
@@ -120,6 +120,7 @@ public class SwipeControls : MonoBehaviour {
 			}
 			if(InputHandler.instance.isTouchEnded())
 			{
+				endTouchPosition = rayPosition;
 				savePostXPosition = hit.point.x;
 				savePostZPosition = hit.point.z;
 				saveDistance = Mathf.Sqrt((savePostXPosition - savePreXPosition)*(savePostXPosition - savePreXPosition) + (savePostZPosition - savePreZPosition)*(savePostZPosition - savePreZPosition));

@@ -41,7 +41,15 @@ public class JobTests : GameTest {
 	public void Swipe_ThrowsTheNextRingStar () {
 		Play();
 		GameObject star = Find("Shuriken1");
-		Scene.Swipe(400, 150, 420, 250);
+		// The star leaves mid-swipe, while the finger is still down.
+		Input.mouseHeld = true;
+		foreach(float y in new[] { 150f, 250f }){
+			Input.mousePosition = new Vector3(400, y, 0);
+			Engine.Frame();
+		}
+		Assert.Equal(19, Score._noofShurikenAtThatTime);
+		Input.mouseHeld = false;
+		Engine.Frame();
 		Assert.Equal(19, Score._noofShurikenAtThatTime);
 		Assert.False(star.rigidbody.isKinematic);
 		Assert.True(star.rigidbody.velocity.z > 0);
@@ -54,6 +62,7 @@ public class JobTests : GameTest {
 		Play();
 		Scene.Swipe(400, 150, 420, 250);
 		Assert.True(Scene.Hit("Shuriken1", "AI 1"));
+		Find("Shuriken1").SendMessage("OnCollisionExit", new Collision(Find("AI 1").GetComponent<Collider>()));
 		Assert.Equal(100, Score._totalScore);
 		Assert.Equal(1, Score._totalNoofAIKilled);
 		Assert.Equal(20, Score._noofShurikenAtThatTime);
@@ -76,7 +85,13 @@ public class JobTests : GameTest {
 	[Fact]
 	public void Enemies_MoveBetweenTheirPoints_ThenTheGroupLeavesSideways () {
 		Play();
-		Scene.Run(1.5f);
+		Scene.Run(1);
+		Click("PAUSE");
+		float y = Find("Enemy3").transform.position.y;
+		Scene.Run(0.5f);
+		Assert.Equal(y, Find("Enemy3").transform.position.y);
+		Click("RESUME");
+		Scene.Run(0.5f);
 		Assert.Equal(-3.5f, Find("Enemy1").transform.position.x, 3);
 		Assert.Equal(0.5f, Find("Enemy3").transform.position.y, 3);
 		GameObject.FindWithTag("AIGROUP").GetComponent<DestroyAISelf>().goToOneDestination = true;
@@ -84,6 +99,10 @@ public class JobTests : GameTest {
 		Scene.Run(1);
 		Assert.Equal(3, Math.Abs(Find("Enemy2").transform.position.x - x2), 1);
 		Assert.Equal(3, Math.Abs(Find("Enemy3").transform.position.x - x3), 1);
+		Click("PAUSE");
+		x2 = Find("Enemy2").transform.position.x;
+		Scene.Run(0.5f);
+		Assert.Equal(x2, Find("Enemy2").transform.position.x);
 	}
 
 	[Fact]
@@ -141,7 +160,7 @@ public class JobTests : GameTest {
 		Assert.True(hud.blue4.enabled && !hud.blue3.enabled && !hud.texture1.enabled);
 		Assert.True(hud._PowerUpOn.activeSelf);
 		Assert.Equal("1", hud._noOfPowerUp.text);
-		Assert.True(Scene.Shown().GetComponent<GUIHandler>().pause);
+		Assert.False(Scene.Shown().GetComponent<GUIHandler>().pause);
 	}
 
 	[Fact]
@@ -165,7 +184,9 @@ public class JobTests : GameTest {
 		Assert.True(Score.pause);
 		Assert.Contains("ad: Show_FullScreen_Ads", printed);
 		Assert.Equal("music(Clone)", GameObject.FindWithTag("BG").name);
+		Scene.Shown().GetComponent<MainScreenGUIItemsManager>()._shurikenforResume = Scene.Make("resume sound", tag: "sound");
 		Click("RESUME");
+		Assert.Equal(1, Tagged("sound"));
 		Assert.Equal("PlayModeNew", Shown);
 		Assert.False(Score.pause);
 		Scene.Hit("Shuriken1", "AI 1");

@@ -55,6 +55,9 @@ public class RuleTests : GameTest {
 		Assert.Equal(20, Score._noofShurikenAtThatTime);
 		Press(new Vector3(405, 152, 0), false);
 		Assert.Equal(19, Score._noofShurikenAtThatTime);
+		Press(new Vector3(400, 150, 0), true);
+		Press(new Vector3(300, 150, 0), false);
+		Assert.True(Find("Shuriken2").rigidbody.velocity.x < 0);
 	}
 
 	[Fact]
@@ -74,10 +77,16 @@ public class RuleTests : GameTest {
 		Engine.Load(weapon);
 		Engine.Load(control);
 		Vector3 from = Screen(0, 1, -4);
-		Scene.Swipe(from.x, from.y, from.x + 20, from.y + 150);
+		Press(from, true);
+		Press(from + new Vector3(20, 100, 0), true);
 		Assert.Equal("Shuriken(Clone)", c.shuriken.name);
+		Press(from + new Vector3(20, 100, 0), false);
 		Assert.Equal(c.max, c.shuriken.rigidbody.velocity.magnitude, 2);
 		Assert.Equal(1, Tagged("skn"));
+		Press(from, true);
+		Press(from - new Vector3(200, 0, 0), false);
+		Assert.Equal(2, Tagged("skn"));
+		Assert.True(c.shuriken.rigidbody.velocity.x < 0);
 	}
 
 	[Fact]
@@ -145,16 +154,19 @@ public class RuleTests : GameTest {
 		star.AddComponent<Rigidbody>();
 		star.AddComponent<Collider>();
 		RotateShuriken rotate = star.AddComponent<RotateShuriken>();
-		Scene.Set(rotate, "particle _AiBroken2 _aiDieSound _extraEffect1 _negativeScore", Scene.Make("Effect"));
+		Scene.Set(rotate, "particle _AiBroken1 _AiBroken2 _aiDieSound _extraEffect1 _negativeScore", Scene.Make("Effect"));
 		rotate.scoreEffect = points;
 		GameObject thrown = ((Transform)UnityEngine.Object.Instantiate(star.transform)).gameObject;
 		Engine.Frame();
 		Scene.Hit("Shuriken(Clone)", "AI 2");
+		thrown.SendMessage("OnCollisionStay", new Collision(Find("AI 2").GetComponent<Collider>()));
 		Assert.Equal(200, Score._totalScore);
 		Assert.Equal(2, Health.instance._aiHit);
 		PointShow shown = GameObject.Find("Points(Clone)").GetComponent<PointShow>();
 		Assert.Same(thrown.GetComponent<RotateShuriken>(), shown._shuriken);
 		float y = Private(shown, "targY");
+		// The star at the origin is at screen y 180, counted from the bottom: GUI y 420.
+		Assert.Equal(420, y, 1);
 		Scene.Run(0.1f);
 		Assert.Equal(y - 20, Private(shown, "targY"), 1);
 		thrown = ((Transform)UnityEngine.Object.Instantiate(star.transform)).gameObject;
@@ -163,6 +175,13 @@ public class RuleTests : GameTest {
 		Scene.Hit("Shuriken(Clone)", "Figure");
 		Assert.Equal(-100, Score._totalScore);
 		Assert.Equal(1, Health.instance._goodPeopleHit);
+		UnityEngine.Object.Instantiate(star.transform);
+		Engine.Frame();
+		Find("AI 3").name = "AI 1";
+		int stars = Score._noofShurikenAtThatTime;
+		Scene.Hit("Shuriken(Clone)", "AI 1");
+		Assert.Equal(0, Score._totalScore);
+		Assert.Equal(stars + 1, Score._noofShurikenAtThatTime);
 	}
 
 	static float Private (object o, string field) {
@@ -364,7 +383,7 @@ public class RuleTests : GameTest {
 		Play();
 		GUIScoring hud = Find("Game").GetComponent<GUIScoring>();
 		Func<int> lit = () => typeof(GUIScoring).GetFields().Count(f => f.GetValue(hud) is GUITexture t && t.enabled);
-		foreach(var (health, segments) in new[] { (100f, 10), (30f, 3), (60f, 12), (65f, 12), (0f, 0) }){
+		foreach(var (health, segments) in new[] { (100f, 10), (30f, 3), (60f, 6), (65f, 6), (0f, 0) }){
 			Health.instance._totalHealth = health;
 			Engine.Frame();
 			Assert.Equal(segments, lit());

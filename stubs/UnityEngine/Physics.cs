@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics, camera and navigation: Rigidbody, Collider, Collision, Ray,
-// RaycastHit, LayerMask, Physics, Camera and NavMeshAgent. There is no collision detection: the
-// host passes contacts on with SendMessage, as Unity's physics would report them.
+// RaycastHit, LayerMask, Physics, Screen, Camera and NavMeshAgent. There is no collision
+// detection: the host passes contacts on with SendMessage, as Unity's physics would report them.
 using System;
 using System.Collections.Generic;
 
@@ -98,6 +98,12 @@ namespace UnityEngine
 			far = Math.Min(far, Math.Max(t1, t2));
 			return near <= far;
 		}
+	}
+
+	// The screen's size in pixels; its y counts from the bottom, GUI y from the top.
+	public static class Screen
+	{
+		public static int width = 800, height = 600;
 	}
 
 	// A plain pinhole at the transform's position, looking along +z, on an 800 x 600 screen.
