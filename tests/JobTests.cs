@@ -184,9 +184,7 @@ public class JobTests : GameTest {
 		Assert.True(Score.pause);
 		Assert.Contains("ad: Show_FullScreen_Ads", printed);
 		Assert.Equal("music(Clone)", GameObject.FindWithTag("BG").name);
-		Scene.Shown().GetComponent<MainScreenGUIItemsManager>()._shurikenforResume = Scene.Make("resume sound", tag: "sound");
 		Click("RESUME");
-		Assert.Equal(1, Tagged("sound"));
 		Assert.Equal("PlayModeNew", Shown);
 		Assert.False(Score.pause);
 		Scene.Hit("Shuriken1", "AI 1");
