@@ -109,7 +109,9 @@ namespace UnityEngine
 	// A plain pinhole at the transform's position, looking along +z, on an 800 x 600 screen.
 	public class Camera : Behaviour
 	{
-		const float centreX = 400, centreY = 300, focal = 400;
+		const float focal = 400;
+		static float centreX { get { return Screen.width / 2f; } }
+		static float centreY { get { return Screen.height / 2f; } }
 		public static Camera main { get { var g = GameObject.FindGameObjectWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
 		public static Camera mainCamera { get { return main; } }
 
