@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class sphere : MonoBehaviour
@@ -29,8 +28,8 @@ public class sphere : MonoBehaviour
 		if (Vector3.Distance(this._camera.position, this.transform.position) < 0.5f)
 		{
 			// Destroy takes effect at frame end, so position is still valid below.
-			UnityEngine.Object.Destroy(this.gameObject);
-			UnityEngine.Object.Instantiate(this._particles, this.transform.position, Quaternion.identity);
+			Destroy(this.gameObject);
+			Instantiate(this._particles, this.transform.position, Quaternion.identity);
 			Health.instance._totalHealth = 0f;
 		}
 	}
