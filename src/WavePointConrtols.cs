@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -37,15 +36,10 @@ public class WavePointConrtols : MonoBehaviour
 
 	private void Start()
 	{
-		this._transform = base.transform;
+		this._transform = transform;
 		if (TimeManagement.instance != null)
 		{
 			this.time = TimeManagement.instance.timeInPlayingMode;
-		}
-		ArrayList arrayList = new ArrayList();
-		foreach (Transform transform in this._transform.parent)
-		{
-			arrayList.Add(transform);
 		}
 	}
 
@@ -69,7 +63,7 @@ public class WavePointConrtols : MonoBehaviour
 			if (this._transform.gameObject != null)
 			{
 				// Direction scaled by speed: target 4 units along x, speed 2, gives (2, 0, 0).
-				this.distance = new Vector3((this.wavepoint[this.i].position - this._transform.position).x, (this.wavepoint[this.i].position - this._transform.position).y, (this.wavepoint[this.i].position - this._transform.position).z).normalized * this.speed;
+				this.distance = (this.wavepoint[this.i].position - this._transform.position).normalized * this.speed;
 			}
 			if (Vector3.Distance(this._transform.position, this.wavepoint[this.i].position) < 0.5f)
 			{
