@@ -102,7 +102,7 @@ public class AINew : MonoBehaviour {
 	public void throwBomb(){
 			
 		// The bomb spawns 0.5 units above the enemy.
-		GameObject _newPlace=Instantiate(_bomb,_targetTransform.position+new Vector3(0,0.5f,0),Quaternion.identity) as GameObject;
+		Instantiate(_bomb,_targetTransform.position+new Vector3(0,0.5f,0),Quaternion.identity);
 
 	}
 	void OnCollisionEnter(Collision other) {
