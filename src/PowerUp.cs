@@ -277,7 +277,6 @@ public class PowerUp : MonoBehaviour {
 	/// </summary>
 	public void IncresePowerUp()
 	{
-		int score = PlayerPrefs.GetInt ("PowerUpCount");
-		PlayerPrefs.SetInt("PowerUpCount",score+10);
+		PlayerPrefs.SetInt("PowerUpCount",PlayerPrefs.GetInt("PowerUpCount")+10);
 	}
 }

@@ -79,8 +79,7 @@ public class PowerUpShuriken : MonoBehaviour {
 			Health.instance._aiHit ++;
 			Instantiate(scoreEffect,other.transform.position,Quaternion.identity);
 			// Read-then-write on the same key PowerUp uses, so this adds 1 to the saved total.
-			int score = PlayerPrefs.GetInt ("PowerUpCount");
-			PlayerPrefs.SetInt("PowerUpCount",score+1);
+			PlayerPrefs.SetInt("PowerUpCount",PlayerPrefs.GetInt("PowerUpCount")+1);
 			Instantiate (_extraEffect1,other.transform.position,Quaternion.identity);
 			Scoring.instance._totalNoofAIKilled+=1;
 		}
