@@ -8,15 +8,15 @@ public class GameOver : MonoBehaviour {
 	public GUIText _maxScore;
 	public GUIText _ninjaHit;
 	public GUIText _goodPeopleHit;
-	int _value;
 	// Use this for initialization
 	void Start () {
 		_score.text = Scoring.instance._totalScore.ToString ();
-// The best score is kept in PlayerPrefs under "score". It is overwritten only by a strictly higher
-// total, so a tie leaves it as is.
-if(PlayerPrefs.GetInt("score") < (_value = (int)Scoring.instance._totalScore))
+		// The best score is kept in PlayerPrefs under "score". It is overwritten only by a strictly
+		// higher total, so a tie leaves it as is.
+		int total = (int)Scoring.instance._totalScore;
+		if(PlayerPrefs.GetInt("score") < total)
 		{
-			PlayerPrefs.SetInt("score",_value);
+			PlayerPrefs.SetInt("score",total);
 		}
 		_maxScore.text = PlayerPrefs.GetInt ("score").ToString ();
 		_ninjaHit.text = Scoring.instance._totalNoofAIKilled.ToString();
