@@ -25,8 +25,8 @@ public class DistancefromCamera : MonoBehaviour {
 			Instantiate(_heart,new Vector3(0.0f,0.0f,0.0f),Quaternion.identity);
 			// The heart spawned just above has to carry the "heart" tag, because that lookup fails
 			// if no tagged object exists.
-			HeartTextureShow _set=GameObject.FindGameObjectWithTag("heart").AddComponent<HeartTextureShow>();
-			_set.screenPos2=new Vector2(_heartPosition.x,_heartPosition.y);
+			HeartTextureShow _heartShow=GameObject.FindGameObjectWithTag("heart").AddComponent<HeartTextureShow>();
+			_heartShow.screenPos2=_heartPosition;
 			Health.instance._totalHealth+=15.0f;
 			foreach(Transform _child in transform){
 				Destroy(_child.gameObject);
