@@ -170,8 +170,7 @@ public class SwipeControls : MonoBehaviour {
 			Scoring.instance._noOfsrikenAtStartgame--;
 			
 			
-			Vector3 direction;
-			 direction = (new Vector3(endTouchPosition.x - startTouchPosition.x,Mathf.Sqrt((endTouchPosition.x - startTouchPosition.x)*(endTouchPosition.x - startTouchPosition.x) + (endTouchPosition.z - startTouchPosition.z)*(endTouchPosition.z - startTouchPosition.z))/20f,endTouchPosition.z - startTouchPosition.z)).normalized;
+			Vector3 direction = new Vector3(endTouchPosition.x - startTouchPosition.x,Mathf.Sqrt((endTouchPosition.x - startTouchPosition.x)*(endTouchPosition.x - startTouchPosition.x) + (endTouchPosition.z - startTouchPosition.z)*(endTouchPosition.z - startTouchPosition.z))/20f,endTouchPosition.z - startTouchPosition.z).normalized;
 			// Speed scales with swipe length, e.g. saveDistance 2 gives speed 30 along the
 			// normalized direction.
 			_shuriken.rigidbody.velocity = direction * 15 * saveDistance;
