@@ -102,7 +102,7 @@ public class Health : MonoBehaviour {
 	void gameover()
 	{
         // The score is sent out as "1_" followed by the total, e.g. "1_250".
-        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, "1_" + scoreScript._totalScore + "");
+        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, "1_" + scoreScript._totalScore);
         
 						Instantiate (shurikenAudio, new Vector3 (0.0f, 0.0f, 0.0f), Quaternion.identity);
 						
@@ -124,7 +124,7 @@ public class Health : MonoBehaviour {
 	/// </summary>
 	void gameOverDueToShurikenLose()
 	{
-        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, "1_" + scoreScript._totalScore + "");
+        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, "1_" + scoreScript._totalScore);
 						Instantiate (shurikenAudio, new Vector3 (0.0f, 0.0f, 0.0f), Quaternion.identity);
 						
 						GameObject.Find ("Screen Manager").GetComponent<ScreenManager> ().LoadScreen ("Out Of Shuriken");
