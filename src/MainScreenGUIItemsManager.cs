@@ -60,8 +60,8 @@ public class MainScreenGUIItemsManager : GUIItemsManager
             Instantiate(audioClick, Vector3.zero, Quaternion.identity);
             if (item.name == "PowerUP")
             {
-                GameObject[] targets1 = GameObject.FindGameObjectsWithTag("AI1");
-                if (targets1.Length > 0)
+                GameObject[] targets = GameObject.FindGameObjectsWithTag("AI1");
+                if (targets.Length > 0)
                 {
                     PowerUp.instance.PowerUpCall();
                     PlayerPrefs.SetInt("PowerUpCount", PlayerPrefs.GetInt("PowerUpCount") - 1);
@@ -186,15 +186,15 @@ public class MainScreenGUIItemsManager : GUIItemsManager
 
                 _screenManager.LoadScreen("PlayModeNew"); 
                 Scoring.instance.pause = false;
-                GameObject c = GameObject.FindGameObjectWithTag("AIControl");
-                Destroy(c);
-                GameObject[] targets2 = GameObject.FindGameObjectsWithTag("AIGROUP");
-                foreach (GameObject target in targets2)
+                GameObject aiControl = GameObject.FindGameObjectWithTag("AIControl");
+                Destroy(aiControl);
+                GameObject[] aiGroups = GameObject.FindGameObjectsWithTag("AIGROUP");
+                foreach (GameObject target in aiGroups)
                 {
                     Destroy(target);
                 }
-                GameObject[] targets3 = GameObject.FindGameObjectsWithTag("skn");
-                foreach (GameObject target in targets3)
+                GameObject[] shurikens = GameObject.FindGameObjectsWithTag("skn");
+                foreach (GameObject target in shurikens)
                 {
                     Destroy(target);
                 }
@@ -211,8 +211,8 @@ public class MainScreenGUIItemsManager : GUIItemsManager
                 Scoring.instance._totalNoofAIKilled = 0;
                 Scoring.instance._totalNoOfGoodPersonKilled = 0;
              
-                GameObject[] targets77 = GameObject.FindGameObjectsWithTag("shiftShuriken");
-                foreach (GameObject target in targets77)
+                GameObject[] shiftShurikens = GameObject.FindGameObjectsWithTag("shiftShuriken");
+                foreach (GameObject target in shiftShurikens)
                 {
 
                     target.transform.position = target.transform.parent.position;
@@ -231,15 +231,15 @@ public class MainScreenGUIItemsManager : GUIItemsManager
                 _screenManager.LoadScreen("PlayModeNew");
                 Health.instance._totalHealth = 100;
                 Scoring.instance.pause = false; 
-                GameObject c = GameObject.FindGameObjectWithTag("AIControl");
-                Destroy(c);
-                GameObject[] targ1 = GameObject.FindGameObjectsWithTag("AIGROUP");
-                foreach (GameObject target in targ1)
+                GameObject aiControl = GameObject.FindGameObjectWithTag("AIControl");
+                Destroy(aiControl);
+                GameObject[] aiGroups = GameObject.FindGameObjectsWithTag("AIGROUP");
+                foreach (GameObject target in aiGroups)
                 {
                     Destroy(target);
                 }
-                GameObject[] targ2 = GameObject.FindGameObjectsWithTag("skn");
-                foreach (GameObject target in targ2)
+                GameObject[] shurikens = GameObject.FindGameObjectsWithTag("skn");
+                foreach (GameObject target in shurikens)
                 {
                     Destroy(target);
                 }
@@ -255,8 +255,8 @@ public class MainScreenGUIItemsManager : GUIItemsManager
                 Scoring.instance._totalNoofAIKilled = 0;
                 Scoring.instance._totalNoOfGoodPersonKilled = 0;
              
-                GameObject[] targets71 = GameObject.FindGameObjectsWithTag("shiftShuriken");
-                foreach (GameObject target in targets71)
+                GameObject[] shiftShurikens = GameObject.FindGameObjectsWithTag("shiftShuriken");
+                foreach (GameObject target in shiftShurikens)
                 {
 
                     target.transform.position = target.transform.parent.position;
@@ -473,15 +473,15 @@ public class MainScreenGUIItemsManager : GUIItemsManager
         Health.instance._totalHealth = 100;
         _screenManager.LoadScreen("mainPage");
 
-        GameObject c = GameObject.FindGameObjectWithTag("AIControl");
-        Destroy(c);
-        GameObject[] targets2 = GameObject.FindGameObjectsWithTag("AIGROUP");
-        foreach (GameObject target in targets2)
+        GameObject aiControl = GameObject.FindGameObjectWithTag("AIControl");
+        Destroy(aiControl);
+        GameObject[] aiGroups = GameObject.FindGameObjectsWithTag("AIGROUP");
+        foreach (GameObject target in aiGroups)
         {
             Destroy(target);
         }
-        GameObject[] targets3 = GameObject.FindGameObjectsWithTag("skn");
-        foreach (GameObject target in targets3)
+        GameObject[] shurikens = GameObject.FindGameObjectsWithTag("skn");
+        foreach (GameObject target in shurikens)
         {
             Destroy(target);
         }
@@ -492,8 +492,8 @@ public class MainScreenGUIItemsManager : GUIItemsManager
         Scoring.instance._totalNoofAIKilled = 0;
         Scoring.instance._totalNoOfGoodPersonKilled = 0;
        
-        GameObject[] targets7 = GameObject.FindGameObjectsWithTag("shiftShuriken");
-        foreach (GameObject target in targets7)
+        GameObject[] shiftShurikens = GameObject.FindGameObjectsWithTag("shiftShuriken");
+        foreach (GameObject target in shiftShurikens)
         {
 
             target.transform.position = target.transform.parent.position;
