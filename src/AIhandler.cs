@@ -42,23 +42,23 @@ public class AIhandler : MonoBehaviour {
 			}
 		}else if(pattern==AI.MEDIUM){
 			if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval){
-				int _randomEasy= Random.Range(0,6);
-				CreatePattern(_mediumPattern[_randomEasy]);
+				int _randomMedium= Random.Range(0,6);
+				CreatePattern(_mediumPattern[_randomMedium]);
 				time=TimeManagement.instance.timeInPlayingMode;
 			}
 			
 		}else if(pattern==AI.HARD){
 			
 				if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval){
-				int _randomEasy= Random.Range(0,12);
-				CreatePattern(_hardPattern[_randomEasy]);
+				int _randomHard= Random.Range(0,12);
+				CreatePattern(_hardPattern[_randomHard]);
 				time=TimeManagement.instance.timeInPlayingMode;
 			}
 		}else if(pattern==AI.SUPERHARD){
 			
 				if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval){
-				int _randomEasy= Random.Range(0,12);
-				CreatePattern(_superHardPattern[_randomEasy]);
+				int _randomSuperHard= Random.Range(0,12);
+				CreatePattern(_superHardPattern[_randomSuperHard]);
 				time=TimeManagement.instance.timeInPlayingMode;
 			}
 		}
@@ -81,7 +81,7 @@ public class AIhandler : MonoBehaviour {
 		}
 	}
 	
-	void CreatePattern(Transform _cteate){
-		Instantiate(_cteate,new Vector3(0.0f,0.0f,0.0f),Quaternion.identity);
+	void CreatePattern(Transform _pattern){
+		Instantiate(_pattern,new Vector3(0.0f,0.0f,0.0f),Quaternion.identity);
 	}
 }
