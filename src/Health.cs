@@ -9,7 +9,7 @@ public class Health : MonoBehaviour {
 	public float _totalHealth;
 	public static Health instance;
 	bool scoreZero;
-	float time1;
+	float timeAtShurikenOut;
 	public float time;
 	public TimeManagement timemanage;
 	public int _aiHit;
@@ -52,7 +52,7 @@ public class Health : MonoBehaviour {
 		// Latches the moment the shuriken count first drops to zero. create stops the timestamp
 		// from being refreshed on later steps.
 		if (Scoring.instance._noofShurikenAtThatTime <= 0 && create == true) {
-						time1 = Time.time;
+						timeAtShurikenOut = Time.time;
 			create = false;
 			chekAgain = true;
 
@@ -68,7 +68,7 @@ public class Health : MonoBehaviour {
 				// Game over fires only if the count stays at zero for between 1 and 2 seconds
 				// after hitting zero. If no physics step falls inside that window, this check
 				// never fires.
-				if (Time.time - time1 > 1.0f && Time.time - time1 < 2.0f && chekAgain == true && gameOver == false) {
+				if (Time.time - timeAtShurikenOut > 1.0f && Time.time - timeAtShurikenOut < 2.0f && chekAgain == true && gameOver == false) {
 						gameOverDueToShurikenLose ();
 						gameOver = true;
 						chekAgain = false;
