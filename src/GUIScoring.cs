@@ -44,7 +44,7 @@ public class GUIScoring : MonoBehaviour
 	/// Health cast to int; only exact multiples of 10 from 0 to 100 match a case below, so any
 	/// other value leaves the bar as it was last drawn.
 	/// </summary>
-	int x;
+	int health;
 	public GameObject _PowerUpOn;
 	public GUIText _noOfPowerUp;
 	// Use this for initialization
@@ -65,11 +65,11 @@ public class GUIScoring : MonoBehaviour
 				}
 				// The cast truncates, so 59.9 becomes 59, matches no case and keeps the previous
 				// bar; 60.0 redraws the bar at six segments.
-				x = (int)Health.instance._totalHealth;
+				health = (int)Health.instance._totalHealth;
 				// blue3 alone guards the whole bar; every texture, blue, yellow and red field must
 				// then be assigned or the switch throws.
 				if (blue3 != null) {
-						switch (x) {
+						switch (health) {
 						// Zero health disables every segment and also deactivates their
 						// GameObjects. No other case reactivates those objects, so the bar stays
 						// hidden for the rest of the scene.
