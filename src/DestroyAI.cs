@@ -23,13 +23,13 @@ public class DestroyAI : MonoBehaviour {
 		time=TimeManagement.instance.timeInPlayingMode;
 
 		if(_type==Obsticals._BROKENAI){
-		foreach (Transform tra in transform) {
+		foreach (Transform piece in transform) {
 		RaycastHit hit;
 			// Only debris pieces within 1 unit above the ground get a push, directed away from the
 			// parent. For example, an offset of (0.2,0,0) gives a force of (100,0,0).
-			if (Physics.Raycast(tra.position, -Vector3.up, out hit,1)) {
+			if (Physics.Raycast(piece.position, -Vector3.up, out hit,1)) {
 
-			tra.rigidbody.AddForce((tra.position-transform.position)*500f);
+			piece.rigidbody.AddForce((piece.position-transform.position)*500f);
 
 			
 			}

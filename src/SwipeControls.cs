@@ -179,8 +179,8 @@ public class SwipeControls : MonoBehaviour {
 		if(i > 8)
 			i = 0;
 		// Re-activates the children of the next projectile in the ring before its turn.
-		foreach ( Transform child1 in array [i].transform) {
-				child1.gameObject.SetActive (true);
+		foreach ( Transform child in array [i].transform) {
+				child.gameObject.SetActive (true);
 			}
 		
 	}
