@@ -50,9 +50,9 @@ public class ShurikenEffect : MonoBehaviour {
 		// body is kinematic.
 		_transform.rigidbody.AddForce(Vector3.down*0.5f);
 
-		// Returns the star after more than 2 seconds in flight while more than a unit from the
-		// holder. The collider is disabled so the star cannot score while being put back.
-		if(TimeManagement.instance.timeInPlayingMode-time>2 &&  Vector3.Distance(_transform.position,_parent.position)>1)
+		// Returns the star after more than _timeInterval seconds in flight while more than a unit
+		// from the holder. The collider is disabled so the star cannot score while being put back.
+		if(TimeManagement.instance.timeInPlayingMode-time>_timeInterval &&  Vector3.Distance(_transform.position,_parent.position)>1)
 				{
 			_child.SetActive(false);
 			_transform.position=_parent.position;
