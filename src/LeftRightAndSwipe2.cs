@@ -135,7 +135,7 @@ public class LeftRightAndSwipe2 : MonoBehaviour {
 		                                        +(endTouchPosition.z-startTouchPosition.z)*(endTouchPosition.z-startTouchPosition.z))/10f,(endTouchPosition.z-startTouchPosition.z));
 		// Speed also scales with swipe distance. Anything over max is cut back by the clamp in the
 		// next Update.
-		shuriken.rigidbody.velocity=velocity*20f*saveDistance;
+		shuriken.rigidbody.velocity=velocity*throwSpeed*saveDistance;
 	}
 	
 }
